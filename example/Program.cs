@@ -53,10 +53,10 @@ audio.playMusic(6);
 Console.WriteLine("-- pause on, then off");
 stage.PauseButton.SetActive(true);
 Engine.Frame(0.25f);
-Console.WriteLine("timeScale " + Time.timeScale + ", JumpSprite enabled " + GameObject.Find("JumpSprite").GetComponent<DialogButton>().enabled + ", joystick shown " + stage.Joystick.activeSelf);
+PrintPause();
 stage.PauseButton.SetActive(false);
 Engine.Frame(0.25f);
-Console.WriteLine("timeScale " + Time.timeScale + ", JumpSprite enabled " + GameObject.Find("JumpSprite").GetComponent<DialogButton>().enabled + ", joystick shown " + stage.Joystick.activeSelf);
+PrintPause();
 
 Console.WriteLine("-- the win screen shows; Next is pressed and released");
 Scenes.WinScreen.SetActive(true);
@@ -79,3 +79,13 @@ Scenes.Click(GameObject.Find("MainMenuButton").transform.position);
 Console.WriteLine("-- Escape");
 Input.keysUp.Add(KeyCode.Escape);
 Engine.Frame(0.25f);
+
+void PrintPause()
+{
+    Console.Write("timeScale " + Time.timeScale + ", buttons enabled:");
+    foreach (string name in new[] { "JumpSprite", "HorseSTandSprite", "HomeButton" })
+    {
+        Console.Write(" " + name + " " + GameObject.Find(name).GetComponent<DialogButton>().enabled);
+    }
+    Console.WriteLine(", joystick shown " + stage.Joystick.activeSelf);
+}

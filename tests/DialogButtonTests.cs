@@ -36,16 +36,23 @@ public class DialogButtonTests : Run
     [Fact]
     public void PressShrinksAndSwapsTheTextureAndReleaseRestoresThem()
     {
-        Press(go, true, 0.5f);
-        Press(go, true, 0.5f);
+        Press(true);
+        Press(true);
         Assert.Equal(new[] { "down freemode" }, events);
         Assert.Same(button.texture2, go.GetComponent<SpriteRenderer>().sprite);
         Assert.Equal(new Vector3(0.5f, 0.5f, 1), go.transform.localScale);
-        Press(go, false, 0.5f);
-        Press(go, false, 0.5f);
+        Press(false);
+        Press(false);
         Assert.Equal(new[] { "down freemode", "up freemode" }, events);
         Assert.Same(button.texture1, go.GetComponent<SpriteRenderer>().sprite);
         Assert.Equal(new Vector3(1, 1, 1), go.transform.localScale);
+    }
+
+    void Press(bool down)
+    {
+        Input.mousePosition = go.transform.position;
+        Input.mouseButton = down;
+        Engine.Frame(0.5f);
     }
 
     [Fact]

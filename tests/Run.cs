@@ -36,11 +36,4 @@ public abstract class Run : IDisposable
     {
         return log.ToString().Split(Environment.NewLine).Where(line => line.StartsWith(prefix)).ToArray();
     }
-
-    protected static void Press(GameObject button, bool down, float seconds)
-    {
-        Input.mousePosition = button.transform.position;
-        Input.mouseButton = down;
-        Engine.Frame(seconds);
-    }
 }
