@@ -40,7 +40,7 @@ public static class Scenes
         GameObject horse = new GameObject("Horse_Prefab");
         horse.AddComponent<CollisionScript>();
         horse.AddComponent<Collider>();
-        new GameObject("Wall") { tag = "Wall" }.AddComponent<Collider>();
+        new GameObject("Wall") { tag = "Wall" }.AddComponent<Collider>().transform.position = new Vector3(13, 0, 13);
         new GameObject("carrot").AddComponent<AudioSource>().clip = new AudioClip { name = "carrot" };
         new GameObject("Carrot1").AddComponent<CarrotBehaviour>();
         new GameObject("Carrot2").AddComponent<CarrotBehaviour>();

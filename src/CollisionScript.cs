@@ -4,6 +4,7 @@ public class CollisionScript : MonoBehaviour {
 
     private bool isColliding = false;
     private Vector3 lastPosition;
+    private Vector3 pushBack;
 	
     void Start () {
 	
@@ -20,9 +21,9 @@ public class CollisionScript : MonoBehaviour {
         }
         else
         {
-            // While touching a wall the object is pinned 2 units back on x and z from that point,
-            // every frame until the contact ends.
-            transform.position = new Vector3(lastPosition.x - 2, lastPosition.y, lastPosition.z - 2);
+            // While touching a wall the object is pinned 2 units away from the wall on x and z from
+            // that point, every frame until the contact ends.
+            transform.position = new Vector3(lastPosition.x + pushBack.x, lastPosition.y, lastPosition.z + pushBack.z);
         }
 	}
 
@@ -32,7 +33,11 @@ public class CollisionScript : MonoBehaviour {
         {
             // Set the flag
             if(collision.gameObject.tag == "Wall")
+            {
                 isColliding = true;
+                Vector3 wall = collision.gameObject.transform.position;
+                pushBack = new Vector3(lastPosition.x > wall.x ? 2 : -2, 0, lastPosition.z > wall.z ? 2 : -2);
+            }
         }
     }
 

@@ -260,9 +260,7 @@ public class DialogButton : MonoBehaviour
                                 render.sprite = texture1;
                             }
                         }
-                        // Unlike the touch path, the mouse release raises TouchUp even when the
-                        // button is disabled.
-                        if (TouchUp_Click_Event != null)
+                        if (!disabled && TouchUp_Click_Event != null)
                         {
                             TouchUp_Click_Event(transform.gameObject);
                         }

@@ -56,11 +56,11 @@ public class DialogButtonTests : Run
     }
 
     [Fact]
-    public void DisabledButtonRaisesOnlyTheMouseTouchUp()
+    public void DisabledButtonRaisesNoEvents()
     {
         button.SetDisable(true);
         Scenes.Click(go.transform.position);
-        Assert.Equal(new[] { "up freemode" }, events);
+        Assert.Empty(events);
         Assert.Null(go.GetComponent<SpriteRenderer>().sprite);
     }
 

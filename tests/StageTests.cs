@@ -117,7 +117,7 @@ public class CollisionScriptTests : StageRun
     }
 
     [Fact]
-    public void WallPinsTwoBackFromTheLastFreePositionUntilTheContactEnds()
+    public void WallPinsTwoAwayFromItFromTheLastFreePositionUntilTheContactEnds()
     {
         Step(10);
         Contact("OnCollisionEnter", "Wall");
@@ -127,6 +127,11 @@ public class CollisionScriptTests : StageRun
         Contact("OnCollisionExit", "Wall");
         Step(12);
         Assert.Equal(new Vector3(12, 0, 12), horse.transform.position);
+        // a wall toward negative x and z pushes the other way
+        GameObject.Find("Wall").transform.position = new Vector3(0, 0, 0);
+        Contact("OnCollisionEnter", "Wall");
+        Step(11);
+        Assert.Equal(new Vector3(14, 0, 14), horse.transform.position);
     }
 
     [Fact]
