@@ -259,10 +259,10 @@ public class DialogButton : MonoBehaviour
                             {
                                 render.sprite = texture1;
                             }
-                        }
-                        if (!disabled && TouchUp_Click_Event != null)
-                        {
-                            TouchUp_Click_Event(transform.gameObject);
+                            if (TouchUp_Click_Event != null)
+                            {
+                                TouchUp_Click_Event(transform.gameObject);
+                            }
                         }
                     }
                     
