@@ -25,11 +25,11 @@ public class AudioScript : MonoBehaviour {
         private AudioSource  breathingSource;
         private AudioSource  bgMusicAudioSource;
         private AudioSource  horseStandSource;
-        private AudioSource  snorSource;
-        private AudioSource  snorSource2;
+        private AudioSource  sniffSource;
+        private AudioSource  kickGroundSource;
 
 
-        private AudioSource snorSource4;
+        private AudioSource lookAroundSource;
      
         private AudioSource  eatingSource;
         private AudioSource buttonClickSource;
@@ -67,10 +67,10 @@ public class AudioScript : MonoBehaviour {
             // even before playMusic(-1).
             bgMusicAudioSource = getAudioSource(bgMusic, true , true , 0.5f);
             horseStandSource = getAudioSource(horseStandClip, false, false, 0.2f);
-            snorSource = getAudioSource(SniffClip, false, false, 0.3f);
-            snorSource2 = getAudioSource(kickGroundClip, false, false, 0.3f);
+            sniffSource = getAudioSource(SniffClip, false, false, 0.3f);
+            kickGroundSource = getAudioSource(kickGroundClip, false, false, 0.3f);
         
-            snorSource4 = getAudioSource(lookAroundClip, false, false, 1.0f);
+            lookAroundSource = getAudioSource(lookAroundClip, false, false, 1.0f);
             eatingSource = getAudioSource(eatingClip, false, false,0.5f);
             trotClipSource = getAudioSource(trotClip, false, false, 0.1f);
             walkSource = getAudioSource(walkClip, false, false, 0.1f);
@@ -98,16 +98,16 @@ public class AudioScript : MonoBehaviour {
                 }
                 else if (animation == 1)
                 {
-                    snorSource.Play();
+                    sniffSource.Play();
                 }
                 else if (animation == 3)
                 {
-                    snorSource2.Play();
+                    kickGroundSource.Play();
                 }
                
                 else if (animation == 4)
                 {
-                    snorSource4.Play();
+                    lookAroundSource.Play();
                 }
                 else if (animation == 2)
                 {
