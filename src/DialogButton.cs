@@ -68,7 +68,7 @@ public class DialogButton : MonoBehaviour
         px = transform.localScale.x;
         py = transform.localScale.y;
 
-        render = this.gameObject.GetComponent<SpriteRenderer>().renderer as SpriteRenderer;
+        render = this.gameObject.GetComponent<SpriteRenderer>();
 	}
 
 
@@ -90,7 +90,7 @@ public class DialogButton : MonoBehaviour
 	}
 	
 	public void Normal(){
-		//Swicth to normal texture
+		//Switch to normal texture
 		if(hasTexture){
 			render.sprite = texture1;
 		}
@@ -291,22 +291,21 @@ public class DialogButton : MonoBehaviour
 	/// </summary>
 	public void makeMultiresolution(bool MultiresScale, bool MultiresPosition)
 	{
-		float screenWidth = (float)Screen.width;
-		float screenHeight = (float)Screen.height;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
 		
 		//scale
 		float scale = transform.localScale.x;
-		float z = transform.localScale.y;
-		float height = (scale * (float)DefaultScreenHeight / (float)DefaultScreenWidth) * screenWidth / screenHeight;
+		float scaleX = (scale * DefaultScreenHeight / DefaultScreenWidth) * screenWidth / screenHeight;
 		
 		if (MultiresScale) {
-			transform.localScale = new Vector3 (height, transform.localScale.y, transform.localScale.z);
+			transform.localScale = new Vector3 (scaleX, transform.localScale.y, transform.localScale.z);
 		}
 		//position
 		if (MultiresPosition) {
 			// Position x is stretched by the same aspect factor so buttons keep their place
 			// relative to the screen edges.
-			float xMult = (transform.localPosition.x * (float)DefaultScreenHeight / (float)DefaultScreenWidth )* screenWidth / screenHeight;
+			float xMult = (transform.localPosition.x * DefaultScreenHeight / DefaultScreenWidth )* screenWidth / screenHeight;
 			transform.localPosition = new Vector3(xMult, transform.localPosition.y, transform.localPosition.z);
 		}
                 

@@ -98,7 +98,6 @@ namespace UnityEngine
         }
 
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
         public static GameObject Find(string name)
         {
@@ -124,7 +123,6 @@ namespace UnityEngine
         public GameObject gameObject;
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } }
-        public Renderer renderer { get { return gameObject.renderer; } }
     }
 
     public class Transform : Component
