@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using System.Security;
 
 public class GameCompletionClickListeners : MonoBehaviour {
 
@@ -66,10 +65,10 @@ public class GameCompletionClickListeners : MonoBehaviour {
 
         // Stage scenes are named "Stage" followed by the level number, e.g. SelectedLevel 3 loads
         // "Stage4"; after the last stage there is no matching scene.
-        int increment = PlayerPrefs.GetInt("SelectedLevel") + 1;
-        print(increment);
-        PlayerPrefs.SetInt("SelectedLevel", increment);
-        Application.LoadLevel("Stage" + increment); 
+        int nextLevel = PlayerPrefs.GetInt("SelectedLevel") + 1;
+        print(nextLevel);
+        PlayerPrefs.SetInt("SelectedLevel", nextLevel);
+        Application.LoadLevel("Stage" + nextLevel); 
 
     }
 

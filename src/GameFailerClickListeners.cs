@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security;
 
 public class GameFailerClickListeners : MonoBehaviour
 {
