@@ -2,12 +2,10 @@ using UnityEngine;
 
 public class CarrotBehaviour : MonoBehaviour {
 
-    private AudioScript mAudioScript;
-
     void OnTriggerEnter(Collider collide)
     {
         // Only the object named exactly "Horse_Prefab" collects; renaming the horse breaks pickup.
-        if (collide.gameObject.name == ("Horse_Prefab"))
+        if (collide.gameObject.name == "Horse_Prefab")
         {
             StaticVariables.CarrotCount ++;
             print("Carrot Sound");
